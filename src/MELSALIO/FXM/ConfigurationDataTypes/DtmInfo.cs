@@ -1,0 +1,7 @@
+namespace MELSALIO.FXM.ConfigurationDataTypes
+{
+    public class DtmInfo
+    {
+        public string Tag { get; set; }
+    }
+}
