@@ -74,10 +74,11 @@ namespace MELSALIO.FXM.BinaryGenerator
             if (typeof(IList).IsAssignableFrom(type))
             {
                 var items = (IList)value ?? new object[0];
+                var itemType = type.GetGenericArguments()[0];
                 writer.Write((ushort)items.Count);
                 foreach (var item in items)
                 {
-                    Write(writer, type.GetGenericArguments()[0], item);
+                    Write(writer, itemType, item);
                 }
                 return;
             }
