@@ -61,8 +61,8 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
 
         /// <summary>
         /// Lays out the output assembly in this order: consumed header (4 bytes), device control
-        /// header (28), an optional command area (4), then device data. The offset passed through
-        /// each step must match the fixed offsets written below.
+        /// header (28), an optional command area (4), then device data. Each block starts where the
+        /// previous one ends.
         /// </summary>
         private List<DataBlock> GetOutputAssemblyBlocks(FxmAssembly assembly, List<DataBlock> dataBlocks)
         {
@@ -96,7 +96,7 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
                 assemblyInstance = assembly.InstanceId,
 
                 //28 ST_DEVCTRLHDR
-                assemblyOffset = 0x04,
+                assemblyOffset = assebmlyOffset,
                 blockSize = 28,
 
                 datatType = 3,
@@ -119,7 +119,7 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
                     assemblyInstance = assembly.InstanceId,
 
                     // 32 ST_FIXEDSIZECMD
-                    assemblyOffset = 32,
+                    assemblyOffset = assebmlyOffset,
                     blockSize = 4,
 
                     datatType = 5,
@@ -186,7 +186,7 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
             assebmlyOffset = block.blockSize;
 
             // ST_DEVSTHDR
-            var foo = new DataBlock
+            var devstblock = new DataBlock
             {
                 id = _blockId,
                 assemblyInstance = assembly.InstanceId,
@@ -201,10 +201,10 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
                 ioBufferOffset = 0,
                 stationAddress = 255
             };
-            dataBlocks.Add(foo);
+            dataBlocks.Add(devstblock);
             _blockId++;
             // The offset is now 24, or 128 once the status area is added below.
-            assebmlyOffset += foo.blockSize;
+            assebmlyOffset += devstblock.blockSize;
 
             if (assembly.HasStatusFxm)
             {
