@@ -26,10 +26,10 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
             // a FormatException.
             var bytes = Convert.FromBase64String(_prmDataSource.BinaryConfiguration);
             bytes = AddAdditionalInformationToCustomData(bytes);
-            // The result is uppercase hex without separators, not Base64. For example, the bytes
-            // 01 00 become "0100".
-            string binaryConfigurationBase64 = BitConverter.ToString(bytes);
-            binaryConfigurationBase64 = binaryConfigurationBase64.Replace("-", "");
+            // The result is uppercase hex without separators. For example, the bytes 01 00 become
+            // "0100".
+            string binaryConfigurationHex = BitConverter.ToString(bytes);
+            binaryConfigurationHex = binaryConfigurationHex.Replace("-", "");
 
             
             FieldBus fieldBus = new FieldBus
@@ -45,7 +45,7 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
                                                             operatingMode = _prmDataSource.ExtendParameters.OperationMode,
                                                             CustomData = new CustomData
                                                                         {
-                                                                            value = binaryConfigurationBase64
+                                                                            value = binaryConfigurationHex
                                                                         },
                                                             Devices = GetDevices()
                                                         }
@@ -68,9 +68,7 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
             ushort AdditionalInformationSize = 2;                             //the bytes length of Fbps_BD_parametrize
 
             byte[] FbConfigVersionBytes      = GetVersionBytes(FBConfigDataVersion);
-            // BaudRate is already a ushort, so this conversion cannot fail.
-            ushort Fbps_BD_parametrize_value = Convert.ToUInt16(Fbps_BD_parametrize);
-            byte[] FbpsBDParametrizeValueBytes = GetBytes(Fbps_BD_parametrize_value); 
+            byte[] FbpsBDParametrizeValueBytes = GetBytes(Fbps_BD_parametrize); 
             ushort AdditionalInformationOffset = CalculateAdditionalInformationOffset(AdditionalInformationSize);
             byte[] AdditionalInformationOffsetBytes = GetBytes(AdditionalInformationOffset);
 
@@ -95,7 +93,7 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
         private byte[] GetBytes(ushort value)
         {
             byte[] bytesValue = BitConverter.GetBytes(value);
-            if (BitConverter.IsLittleEndian==true)     
+            if (BitConverter.IsLittleEndian)     
             {
                 Array.Reverse(bytesValue);//For Little-Endian,need reverse the bytes order
             }
