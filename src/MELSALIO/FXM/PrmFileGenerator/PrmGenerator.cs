@@ -66,9 +66,7 @@ namespace MELSALIO.FXM.PrmFileGenerator
             // GetHeader, so two calls produce two different counters.
             var xmlConfigString = FxmXmlSerializer.Serialize(GetConfigurationData());
 
-            var sucess = fxmGenerator.GenerateBinary(xmlConfigString, out outConfigurationBytes, out errorInfo);
-
-            return sucess;
+            return fxmGenerator.GenerateBinary(xmlConfigString, out outConfigurationBytes, out errorInfo);
         }
 
 

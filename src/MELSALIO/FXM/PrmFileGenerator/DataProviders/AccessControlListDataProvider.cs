@@ -27,13 +27,7 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
             {
                 var addressIsSubnet = a.EnableSubnet ==SubnetState.Enabled;
 
-                var entryEnabled = true;
-                var ipAddress = a.IpAddress;
                 var subnetMask = addressIsSubnet ? a.SubnetMask : "255.255.0.0";
-                var ftp = a.EnableFtp;
-                var eipServer = a.EnableEip;
-                var snmp = a.EnableSnmp;
-                var http = a.EnableHttp;
 
 
                 var aclEntry = new AclEntry
@@ -42,16 +36,16 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
                                    AclEntrySettings = new AclEntrySettings
                                                       {
                                                           addressIsSubnet = addressIsSubnet,
-                                                          entryEnabled = entryEnabled,
-                                                          ipAddress = ipAddress,
+                                                          entryEnabled = true,
+                                                          ipAddress = a.IpAddress,
                                                           subnetMask = subnetMask,
                                                       },
                                    AclServices = new AclServices
                                                     {
-                                                        ftp = ftp,
-                                                        eipServer = eipServer,
-                                                        snmp = snmp,
-                                                        http = http,
+                                                        ftp = a.EnableFtp,
+                                                        eipServer = a.EnableEip,
+                                                        snmp = a.EnableSnmp,
+                                                        http = a.EnableHttp,
                                                     }
                                };
 

@@ -106,7 +106,7 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
                 assemblyType = (byte)(fxmAssembly.IsInputAssembly ? 0 : 1),
                 instanceNumber = fxmAssembly.InstanceId,
                 ioSignature = fxmAssembly.Signature,
-                operatingMode = (byte)1,
+                operatingMode = 1,
             };
 
             return assembly;

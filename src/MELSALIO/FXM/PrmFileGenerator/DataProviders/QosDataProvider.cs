@@ -1,6 +1,4 @@
-using System.CodeDom;
 using MELSALIO.FXM.BinaryGenerator;
-using MELSALIO.FXM.ConfigurationDataTypes;
 
 namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
 {

@@ -19,7 +19,6 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
 
         public ReadyHeader GetReadyHeader(string tag)
         {
-            string deviceName = _prmDataSource.ControlParameters.DeviceName;
             sbyte activeProfileId = _prmDataSource.ActiveProfileId;
             // The configured profile is MODBUS only when the active profile id equals 8. Every
             // other id, including unexpected values, maps to the standard communication profile.
@@ -29,7 +28,7 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
             {
                 IOError = false,
                 tagName = tag,
-                deviceName = deviceName,
+                deviceName = _prmDataSource.ControlParameters.DeviceName,
                 version = 1M,
                 configuredClass = DeviceClassType.Level2_ConditionallyExecutable,
                 configuredProfile = activeProfileType,

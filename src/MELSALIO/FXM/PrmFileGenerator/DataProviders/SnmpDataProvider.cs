@@ -18,9 +18,6 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
 
         public SNMP GetSnmp()
         {
-            var sysName = _prmDataSource.ControlParameters.DeviceName;
-
-
             var snmp = new SNMP
             {
                 id = 3,
@@ -33,7 +30,7 @@ namespace MELSALIO.FXM.PrmFileGenerator.DataProviders
                     ipAddressManager2 = _prmDataSource.SnmpSectionParameters.IpAddressManager2,
                     AgentSettings = new AgentSettings
                     {
-                        sysName = sysName,
+                        sysName = _prmDataSource.ControlParameters.DeviceName,
                         sysLocation = _prmDataSource.SnmpSectionParameters.SysLocation,
                         sysContact = _prmDataSource.SnmpSectionParameters.SysContact,
                     },
